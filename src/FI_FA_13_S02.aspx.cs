@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Norrivio.Allegro;
 using Norrivio.Allegro.CM.MS;
-using Norrivio.Allegro.Security;
-using Norrivio.Allegro.UI;
 using Norrivio.Allegro.Utility;
 using Norrivio.Allegro.Web;
 using Norrivio.Allegro.Web.WebControls;

@@ -2,7 +2,6 @@ using System;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 using Norrivio.Allegro;
-using Norrivio.Allegro.BL.FI;
 
 namespace Norrivio.Allegro.FI.rpt {
     public partial class FI_FA_13_R01 : DataDynamics.ActiveReports.ActiveReport3 {
