@@ -373,7 +373,9 @@ namespace Norrivio.Allegro.FI
 				// The buffering set above is what makes this possible.
 				Page.Response.ClearContent();
 				Page.Response.ClearHeaders();
-				Page.Response.BinaryWrite(buf);
+				// Mono's response stream refuses an empty buffer, which is what a failed report leaves.
+				if (buf.Length > 0)
+					Page.Response.BinaryWrite(buf);
 				Page.Response.End();
 			}
 			else
