@@ -92,8 +92,18 @@ namespace FI_FA_13.Tests
         /// <summary>The decoded text of the element with that id.</summary>
         public string Text(string id)
         {
-            Match match = Regex.Match(this.Html, "<(\\w+)[^>]* id=\"" + Regex.Escape(id) + "\"[^>]*>(.*?)</\\1>", RegexOptions.Singleline);
-            return WebUtility.HtmlDecode(Regex.Replace(match.Groups[2].Value, "<[^>]*>", string.Empty)).Trim();
+            Match start = Regex.Match(this.Html, "<(\\w+)[^>]* id=\"" + Regex.Escape(id) + "\"[^>]*>");
+            if (!start.Success) return string.Empty;
+            // The element ends where its own closing tag balances the nested ones of the same name.
+            int depth = 1, at = start.Index + start.Length;
+            Match tag = new Regex("<(/?)" + start.Groups[1].Value + "[\\s>]").Match(this.Html, at);
+            for (; tag.Success; tag = tag.NextMatch())
+            {
+                depth += tag.Groups[1].Value == "/" ? -1 : 1;
+                if (depth == 0) break;
+            }
+            string inner = this.Html.Substring(at, tag.Index - at);
+            return WebUtility.HtmlDecode(Regex.Replace(inner, "<[^>]*>", string.Empty)).Trim();
         }
 
         /// <summary>The markup of the element with that id (its opening tag).</summary>

@@ -22,8 +22,17 @@ namespace Norrivio.Allegro.Web.WebControls
     /// <summary>ドロップダウンリスト</summary>
     public class CustomDropDownList : DropDownList { }
 
-    /// <summary>イメージボタン</summary>
-    public class CustomImageButton : ImageButton { }
+    /// <summary>
+    /// イメージボタン（使用不可のときは disabled 属性を出力し、押せないようにする）
+    /// </summary>
+    public class CustomImageButton : ImageButton
+    {
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            base.AddAttributesToRender(writer);
+            if (!this.IsEnabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+        }
+    }
 
     /// <summary>
     /// 文言をHTMLエンコードして表示するラベル
