@@ -15,7 +15,7 @@ namespace FI_FA_13.Tests
         }
 
         /// <summary>Saved settings: target 1 with the tangible class, two label columns; target 2 with one.</summary>
-        public static void SaveSettings()
+        internal static void SaveSettings()
         {
             Data.Exec("INSERT INTO label_setting VALUES ('1', '1', '0', '0', '0', '0', 'A001', 'A002', 'D111', 'D12', '2026-01-01', NULL, LOCALTIMESTAMP),"
                 + " ('2', '0', '0', '0', '0', '1', '', '', '', '', NULL, NULL, LOCALTIMESTAMP);"
@@ -24,7 +24,7 @@ namespace FI_FA_13.Tests
         }
 
         /// <summary>The grid's rows as "output no|column name|size" (edit rows show their inputs instead).</summary>
-        public static string[] Rows(WebForm page)
+        internal static string[] Rows(WebForm page)
         {
             string grid = Regex.Match(page.Html, "<table[^>]* id=\"DataGrid1\".*?</table>", RegexOptions.Singleline).Value;
             return Regex.Matches(grid, "<tr[^>]*onclick[^>]*>(.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
@@ -33,7 +33,7 @@ namespace FI_FA_13.Tests
         }
 
         /// <summary>The names of the inputs whose name ends so (one per grid row).</summary>
-        public static string[] Names(WebForm page, string suffix)
+        internal static string[] Names(WebForm page, string suffix)
         {
             return Regex.Matches(page.Html, "name=\"([^\"]*\\$" + suffix + ")\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
         }
