@@ -59,7 +59,7 @@ namespace Norrivio.Allegro.FI
         }
 
         /// <summary>部門区分で選ぶ部門の列</summary>
-        internal static string DeptColumn(IF_FI_FA_13_R01_SearchCondition condition)
+        private static string DeptColumn(IF_FI_FA_13_R01_SearchCondition condition)
         {
             return condition.DeptType == "1" ? "h.book_dept_code" : "d.employ_dept_code";
         }
