@@ -79,11 +79,9 @@ namespace Norrivio.Allegro.FI
             bool[] ticked = { condition.AssetClassYukei, condition.AssetClassMukei, condition.AssetClassKuri, condition.AssetClassSonota };
             string[] classTypeCodes = { condition.ClassTypeCode1, condition.ClassTypeCode2, condition.ClassTypeCode3, condition.ClassTypeCode4 };
             string[] classCodes = { condition.ClassCode1, condition.ClassCode2, condition.ClassCode3, condition.ClassCode4 };
-            if (ticked.Any(t => t))
-            {
-                where.Add("h.asset_class = ANY(@asset_classes)");
-                parameters.AddRange(new object[] { "asset_classes", Enumerable.Range(1, 4).Where(i => ticked[i - 1]).Select(i => i.ToString()).ToArray() });
-            }
+            // 資産区分が未選択なら固定資産の四区分すべて（リース資産 "5" は含めない）
+            where.Add("h.asset_class = ANY(@asset_classes)");
+            parameters.AddRange(new object[] { "asset_classes", Enumerable.Range(1, 4).Where(i => ticked[i - 1] || !ticked.Any(t => t)).Select(i => i.ToString()).ToArray() });
             for (int i = 1; i <= 4; i++)
             {
                 if (!ticked[i - 1] || classTypeCodes[i - 1].Length == 0) continue;

@@ -95,7 +95,7 @@ namespace FI_FA_13.Tests
             // Employing departments grouped at level 2: D111 falls under D11, D12 stands as itself.
             lines = report(query("DeptType", "2", "DispDeptLevel", "2"));
             Assert.Equal(new[] { "GroupHeader1:\tD11\t管理", "GroupHeader1:\tD12\t営業" }, lines.Where(l => l.StartsWith("GroupHeader1:")));
-            Assert.Equal(new[] { "A001", "L001", "A001", "A002" }, details(lines).Select(l => l.Split('\t')[1]));
+            Assert.Equal(new[] { "A001", "A001", "A002" }, details(lines).Select(l => l.Split('\t')[1]));
         }
 
         [Fact]

@@ -49,9 +49,9 @@ namespace FI_FA_13.Tests
         [Fact]
         public void Over_the_printable_count_asks_first_and_prints_on_the_second_pass_only_after_OK()
         {
-            Data.Exec("UPDATE report_setting SET printable_count = 3");
+            Data.Exec("UPDATE report_setting SET printable_count = 2");
             WebForm page = new Browser().Get(Page).Click("PreviewButton");
-            Assert.Contains("confirm(\"出力対象データが4件あります。\\n出力を実行しますか？\")", page.Html);
+            Assert.Contains("confirm(\"出力対象データが3件あります。\\n出力を実行しますか？\")", page.Html);
             Assert.Contains("document.getElementById(\"PreviewButton\").click();", page.Html);
             Assert.Equal("R", page.Fields["postCountHidden"]);
             Assert.Equal(string.Empty, PreviewQuery(page));
