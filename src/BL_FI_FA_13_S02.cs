@@ -178,7 +178,7 @@ namespace Norrivio.Allegro.FI
         {
             DataTable columns = DtilSelect(commonData, condition);
             outPutCount = columns.Rows.Count;
-            fileHeader = string.Join(",", columns.Rows.Cast<DataRow>().Select(c => c["OUTPUT_COLUMN_NAME"].ToString()));
+            fileHeader = string.Join(",", columns.Rows.Cast<DataRow>().Select(c => CsvValue(c["OUTPUT_COLUMN_NAME"].ToString())));
             DataTable data = outPutCount == 0 ? new DataTable() : csvQuery(commonData, rowData, columns);
             maxColumn = data.Rows.Count == 0 ? 1 : 0;
             foreach (DataRow row in data.Rows)
@@ -249,6 +249,14 @@ namespace Norrivio.Allegro.FI
                 + " WHERE " + string.Join(" AND ", where)
                 + (columns != null ? " ORDER BY h.asset_list_no, d.asset_list_dtil_line_no" : string.Empty),
                 parameters.ToArray());
+        }
+
+        /// <summary>
+        /// CSVの1値。カンマ・ダブルクォート・改行を含む値はダブルクォートで囲み、中のダブルクォートは重ねる。
+        /// </summary>
+        public static string CsvValue(string value)
+        {
+            return value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         #endregion

@@ -91,14 +91,16 @@ namespace Norrivio.Allegro.FI
 					Page.Response.End();
 				}
 
-				// If the select fails, the request ends here with nothing written and no log
-				// entry.
+				// If the select fails, the error is logged and the request ends here with an error
+				// status and nothing written.
 				try
 				{
                     dttFaRepMenusyutu = BL_FI_FA_13_R01.Select(base.CommonData, this.searchCondition);
 				}
-				catch
+				catch(Exception ex)
 				{
+					AllegroLog.Write(this.CommonData, ExceptionLevel.Error, ex.Message);
+					Page.Response.StatusCode = 500;
 					Page.Response.End();
 				}
 
@@ -343,9 +345,10 @@ namespace Norrivio.Allegro.FI
 					}
 					catch(Exception ex)
 					{
-						// Errors from running or saving are only logged. Execution carries on, and
-						// whatever memStream holds is still sent below.
+						// Errors from running or saving are logged, and what Save may have written is
+						// dropped, so no partial report is sent below.
 						AllegroLog.Write(this.CommonData, ExceptionLevel.Error, "帳票作成エラー：" + ex.Message);
+						memStream.SetLength(0);
 					}
 					finally
 					{
@@ -373,9 +376,12 @@ namespace Norrivio.Allegro.FI
 				// The buffering set above is what makes this possible.
 				Page.Response.ClearContent();
 				Page.Response.ClearHeaders();
-				// Mono's response stream refuses an empty buffer, which is what a failed report leaves.
+				// A failed report leaves an empty buffer (which Mono's response stream refuses): the
+				// viewer then gets an error status instead of an empty report.
 				if (buf.Length > 0)
 					Page.Response.BinaryWrite(buf);
+				else
+					Page.Response.StatusCode = 500;
 				Page.Response.End();
 			}
 			else

@@ -1676,9 +1676,9 @@ namespace Norrivio.Allegro.FI
             {
                 for (int j = 0; j < maxCount; j++)
                 {
-                    csvSb.Append(detailView[i].Row[j].ToString());
+                    csvSb.Append(BL_FI_FA_13_S02.CsvValue(detailView[i].Row[j].ToString()));
                     // Every value, the last one included, is followed by a comma, so each line
-                    // ends with a trailing comma. Values are written as they are, without quoting.
+                    // ends with a trailing comma. A value holding a comma, quote or line break is quoted.
                     csvSb.Append(",");
                 }
 

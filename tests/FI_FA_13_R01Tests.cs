@@ -32,10 +32,10 @@ namespace FI_FA_13.Tests
             return query;
         }
 
-        private static string[] report(string query)
+        private static string[] report(string query, HttpStatusCode status = HttpStatusCode.OK)
         {
             HttpResponseMessage response = new Browser().Send(new HttpRequestMessage(HttpMethod.Get, "FI_FA_13_R01.aspx?PrintTerm=ReportPrint&" + query));
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal(status, response.StatusCode);
             return response.Content.ReadAsStringAsync().Result.Split('\n').Where(l => l.Length > 0).ToArray();
         }
 
@@ -108,7 +108,7 @@ namespace FI_FA_13.Tests
             string[] lines;
             try
             {
-                lines = report(query("AssetClassTangible", "True", "Output1ClassTypeCode1", "CT1"));
+                lines = report(query("AssetClassTangible", "True", "Output1ClassTypeCode1", "CT1"), HttpStatusCode.InternalServerError);
             }
             finally
             {

@@ -26,6 +26,8 @@ namespace FI_FA_13.Tests
         public void Execute_writes_the_csv_of_the_saved_columns_and_the_download_gives_it_in_Shift_JIS()
         {
             Data.Exec("UPDATE label_setting_dtil SET column_size = 20");
+            // A stored value with a comma, a double quote or a line break stays one quoted value.
+            Data.Exec("UPDATE asset_list_dtil SET item_name = E'ノート,\"PC\"\\n本体' WHERE item_name = 'ノートPC本体'");
             WebForm page = this.browser.Get(Page).Click("ExecuteButton");
             Assert.Equal("CSVファイルを出力しました。", page.Text("MessageLabel"));
             Assert.Equal("FI_FA_13_S02.aspx?CsvDataDown=1", WebForm.Attr(page.Tag("downloadFrame"), "src"));
@@ -34,7 +36,7 @@ namespace FI_FA_13.Tests
             Assert.Equal("attachment", response.Content.Headers.ContentDisposition.DispositionType);
             Assert.Equal("AssetAdminLabelData.csv", response.Content.Headers.ContentDisposition.FileName);
             string csv = Encoding.GetEncoding(932).GetString(response.Content.ReadAsByteArrayAsync().Result);
-            Assert.Equal("耐用区分,品名\n器具備品,ドッキングステーション,\n器具備品,ノートPC本体,\n", csv);
+            Assert.Equal("耐用区分,品名\n器具備品,ドッキングステーション,\n器具備品,\"ノート,\"\"PC\"\"\n本体\",\n", csv);
 
             // The next postback does not download again.
             Assert.Null(WebForm.Attr(page.Post("").Tag("downloadFrame"), "src"));
