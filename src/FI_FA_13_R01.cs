@@ -322,16 +322,16 @@ namespace Norrivio.Allegro.FI
                     // ***プレビュー帳票のキャッシュ***
 
                     // キャッシュ使用の可否情報を取得
-                    Norrivio.Allegro.Report.RptCache obj = new Norrivio.Allegro.Report.RptCache(this.PageID, this.CommonData);
+                    Norrivio.Allegro.Report.RptCache rptCache = new Norrivio.Allegro.Report.RptCache(this.PageID, this.CommonData);
 
                     // キャッシュを使用する場合、作成場所を設定
-                    rptResult.Document.CacheToDisk = obj.CacheToDisk;
+                    rptResult.Document.CacheToDisk = rptCache.CacheToDisk;
 
                     // The location is set only when disk caching is on. Otherwise the document
                     // keeps its own default.
-                    if (obj.CacheToDisk)
+                    if (rptCache.CacheToDisk)
                     {
-                        rptResult.Document.CacheToDiskLocation = obj.CacheToDiskLocation;
+                        rptResult.Document.CacheToDiskLocation = rptCache.CacheToDiskLocation;
                     }
 
                     // ***ここまで***

@@ -398,12 +398,12 @@ namespace Norrivio.Allegro.FI
                 string projFlag = string.Empty;
                 string stockFlag = string.Empty;
                 string projectinputFlagAssetType = string.Empty;
-                bool existsAsssetType = AssetType.IsExists(this.CommonData, this.AssetTypeCodeText.Text.Trim(),
+                bool existsAssetType = AssetType.IsExists(this.CommonData, this.AssetTypeCodeText.Text.Trim(),
                     ref assetTypeName, ref projFlag, ref stockFlag, ref projectinputFlagAssetType);
 
                 this.AssetTypeNameLable.Text = assetTypeName;
 
-                if (existsAsssetType == true)
+                if (existsAssetType == true)
                 {
                     this.FocusControl("AssetClassYukeiCheckBox", sender);
                 }
@@ -1039,17 +1039,17 @@ namespace Norrivio.Allegro.FI
         /// <param name="code">
         /// 分割した文字列（プロジェクトコード）を返す
         /// </param>
-        /// <param name="sbno">
+        /// <param name="srNo">
         /// 分割した文字列（プロジェクトＳＲＮｏ）を返す
         /// </param>
-        private void divideCombinationCode(string combinationCode, out string code, out string sbno)
+        private void divideCombinationCode(string combinationCode, out string code, out string srNo)
         {
             // The split keeps at most 3 pieces, so input with two or more hyphens gives three
             // pieces. That case matches neither switch branch, and both outputs stay empty.
             string[] ary = combinationCode.Split(new char[] { '-' }, 3);
 
             code = string.Empty;
-            sbno = string.Empty;
+            srNo = string.Empty;
 
             // ProjectCodeLength is read before the empty-input check but is only used after it.
             byte codeLength = this.ProjectCodeLength;
@@ -1071,7 +1071,7 @@ namespace Norrivio.Allegro.FI
                     if (ary[0].Length != (codeLength + 2))
                         return;
                     code = ary[0].Substring(0, codeLength);
-                    sbno = ary[0].Substring(codeLength, 2);
+                    srNo = ary[0].Substring(codeLength, 2);
                     break;
                 case 2:
                     // With one hyphen, the code part may be shorter than the code length but not
@@ -1080,7 +1080,7 @@ namespace Norrivio.Allegro.FI
                     if (ary[0].Length > codeLength || ary[1].Length != 2)
                         return;
                     code = ary[0];
-                    sbno = ary[1];
+                    srNo = ary[1];
                     break;
             }
         }
@@ -1245,11 +1245,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "2",
+                bool existsClassType2 = ClassType.IsExists(this.CommonData, "2",
                     this.Output1ClassTypeCodeText2.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType2 == true)
                 {
                     this.Output1ClassTypeNameLable2.Text = classTypeName;
 
@@ -1289,11 +1289,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "2",
+                bool existsClassType2 = ClassType.IsExists(this.CommonData, "2",
                     this.Output2ClassTypeCodeText2.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType2 == true)
                 {
                     this.Output2ClassTypeNameLable2.Text = classTypeName;
 
@@ -1333,11 +1333,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "2",
+                bool existsClassType2 = ClassType.IsExists(this.CommonData, "2",
                     this.Output3ClassTypeCodeText2.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType2 == true)
                 {
                     this.Output3ClassTypeNameLable2.Text = classTypeName;
 
@@ -1377,11 +1377,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "3",
+                bool existsClassType3 = ClassType.IsExists(this.CommonData, "3",
                     this.Output1ClassTypeCodeText3.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType3 == true)
                 {
                     this.Output1ClassTypeNameLable3.Text = classTypeName;
 
@@ -1421,11 +1421,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "3",
+                bool existsClassType3 = ClassType.IsExists(this.CommonData, "3",
                     this.Output2ClassTypeCodeText3.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType3 == true)
                 {
                     this.Output2ClassTypeNameLable3.Text = classTypeName;
 
@@ -1465,11 +1465,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "3",
+                bool existsClassType3 = ClassType.IsExists(this.CommonData, "3",
                     this.Output3ClassTypeCodeText3.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType3 == true)
                 {
                     this.Output3ClassTypeNameLable3.Text = classTypeName;
 
@@ -1509,11 +1509,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "4",
+                bool existsClassType4 = ClassType.IsExists(this.CommonData, "4",
                     this.Output1ClassTypeCodeText4.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType4 == true)
                 {
                     this.Output1ClassTypeNameLable4.Text = classTypeName;
 
@@ -1553,11 +1553,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "4",
+                bool existsClassType4 = ClassType.IsExists(this.CommonData, "4",
                     this.Output2ClassTypeCodeText4.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType4 == true)
                 {
                     this.Output2ClassTypeNameLable4.Text = classTypeName;
 
@@ -1598,11 +1598,11 @@ namespace Norrivio.Allegro.FI
                 string classTypeName = string.Empty;
                 string syokyakuKbn = string.Empty;
                 string tangibleFlg = string.Empty;
-                bool existsClassType1 = ClassType.IsExists(this.CommonData, "4",
+                bool existsClassType4 = ClassType.IsExists(this.CommonData, "4",
                     this.Output3ClassTypeCodeText4.Text.Trim(), ref classTypeName, ref syokyakuKbn,
                     ref tangibleFlg);
 
-                if (existsClassType1 == true)
+                if (existsClassType4 == true)
                 {
                     this.Output3ClassTypeNameLable4.Text = classTypeName;
 
@@ -1620,14 +1620,14 @@ namespace Norrivio.Allegro.FI
         /// <summary>
         /// メッセージラベルにメッセージを設定する
         /// </summary>
-        /// <param name="errorMassage">
+        /// <param name="errorMessage">
         /// メッセージ
         /// </param>
-        private void setMessageLabel(string errorMassage)
+        private void setMessageLabel(string errorMessage)
         {
             // Page_Load clears this label on every request, so a message lasts for only one
             // response.
-            this.MessageLabel.Text = errorMassage;
+            this.MessageLabel.Text = errorMessage;
         }
 
         /// <summary>

@@ -879,10 +879,10 @@ namespace Norrivio.Allegro.FI
         /// <summary>
         /// 引数のメッセージをエラーメッセージエリアにセットする
         /// </summary>
-        /// <param name="errorMassage">セットするメッセージ</param>
-        private void setMessageLabel(string errorMassage)
+        /// <param name="errorMessage">セットするメッセージ</param>
+        private void setMessageLabel(string errorMessage)
         {
-            MessageLabel.Text = errorMassage;
+            MessageLabel.Text = errorMessage;
 
         }
         #endregion

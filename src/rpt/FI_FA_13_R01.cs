@@ -832,9 +832,9 @@ namespace Norrivio.Allegro.FI.rpt {
 
             // These start empty on every row, so a slot with no output code is blanked rather than
             // keeping the previous row's name.
-            string ClassName1 = string.Empty;
-            string ClassName2 = string.Empty;
-            string ClassName3 = string.Empty;
+            string outputClassName1 = string.Empty;
+            string outputClassName2 = string.Empty;
+            string outputClassName3 = string.Empty;
 
             // ヘッダラベル「資産区分」
             if (this.AssetClassText.Text == "1") {
@@ -842,130 +842,130 @@ namespace Norrivio.Allegro.FI.rpt {
 
                 // 分類区分・表示順１−１の出力項目分類が指定されている場合
                 if (this.Output1ClassCode1Text.Text.Length > 0) {
-                    ClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output1ClassCode1Text.Text
                                                              , this.AssetClassText.Text);
                 }
                 // Always assigned, even when no lookup ran, so the column is cleared for this row.
-                this.ClassName1Text.Text = ClassName1;
+                this.ClassName1Text.Text = outputClassName1;
 
                 // 分類区分・表示順１−２の出力項目分類が指定されている場合
                 if (this.Output2ClassCode1Text.Text.Length > 0) {
-                    ClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output2ClassCode1Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName2Text.Text = ClassName2;
+                this.ClassName2Text.Text = outputClassName2;
 
                 // 分類区分・表示順１－３の出力項目分類が指定されている場合
                 if (this.Output3ClassCode1Text.Text.Length > 0) {
-                    ClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output3ClassCode1Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName3Text.Text = ClassName3;
+                this.ClassName3Text.Text = outputClassName3;
             } else if (this.AssetClassText.Text == "2") {
                 this.AssetClassNameText.Text = "無形固定資産";
 
                 // 分類区分・表示順２－１の出力項目分類が指定されている場合
                 if (this.Output1ClassCode2Text.Text.Length > 0) {
-                    ClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output1ClassCode2Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName1Text.Text = ClassName1;
+                this.ClassName1Text.Text = outputClassName1;
 
                 // 分類区分・表示順２−２の出力項目分類が指定されている場合
                 if (this.Output2ClassCode2Text.Text.Length > 0) {
-                    ClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output2ClassCode2Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName2Text.Text = ClassName2;
+                this.ClassName2Text.Text = outputClassName2;
 
                 // 分類区分・表示順２−３の出力項目分類が指定されている場合
                 if (this.Output3ClassCode2Text.Text.Length > 0) {
-                    ClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output3ClassCode2Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName3Text.Text = ClassName3;
+                this.ClassName3Text.Text = outputClassName3;
             } else if (this.AssetClassText.Text == "3") {
                 this.AssetClassNameText.Text = "繰延資産";
 
                 // 分類区分・表示順３−１の出力項目分類が指定されている場合
                 if (this.Output1ClassCode3Text.Text.Length > 0) {
-                    ClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output1ClassCode3Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName1Text.Text = ClassName1;
+                this.ClassName1Text.Text = outputClassName1;
 
                 // 分類区分・表示順３−２の出力項目分類が指定されている場合
                 if (this.Output2ClassCode3Text.Text.Length > 0) {
-                    ClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output2ClassCode3Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName2Text.Text = ClassName2;
+                this.ClassName2Text.Text = outputClassName2;
 
                 // 分類区分・表示順３−３の出力項目分類が指定されている場合
                 if (this.Output3ClassCode3Text.Text.Length > 0) {
-                    ClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output3ClassCode3Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName3Text.Text = ClassName3;
+                this.ClassName3Text.Text = outputClassName3;
             } else if (this.AssetClassText.Text == "4") {
                 this.AssetClassNameText.Text = "その他資産";
 
                 // 分類区分・表示順４−１の出力項目分類が指定されている場合
                 if (this.Output1ClassCode4Text.Text.Length > 0) {
-                    ClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName1 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output1ClassCode4Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName1Text.Text = ClassName1;
+                this.ClassName1Text.Text = outputClassName1;
 
                 // 分類区分・表示順４−２の出力項目分類が指定されている場合
                 if (this.Output2ClassCode4Text.Text.Length > 0) {
-                    ClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName2 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output2ClassCode4Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName2Text.Text = ClassName2;
+                this.ClassName2Text.Text = outputClassName2;
 
                 // 分類区分・表示順４－３の出力項目分類が指定されている場合
                 if (this.Output3ClassCode4Text.Text.Length > 0) {
-                    ClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
+                    outputClassName3 = BL_FI_FA_13_R01.GetClassName(this.CommonData
                                                              , this.AssetListNoText.Text
                                                              , this.AssetListDtilLineNoText.Text
                                                              , this.Output3ClassCode4Text.Text
                                                              , this.AssetClassText.Text);
                 }
-                this.ClassName3Text.Text = ClassName3;
+                this.ClassName3Text.Text = outputClassName3;
             }
         }
 
