@@ -253,7 +253,7 @@ namespace Norrivio.Allegro.FI
                         if (AssetGroupIsExists)
                             rptResult.AssetGrpName = AssetGroupName;
                         else
-                            rptResult.AssetGrpName = string.Empty; ;
+                            rptResult.AssetGrpName = string.Empty;
                     }
 
                     rptResult.ProjectCode = projectCode;
@@ -265,7 +265,7 @@ namespace Norrivio.Allegro.FI
                     if (projectCode.Trim().Length != 0 && projectNo.Trim().Length != 0)
                     {
                         String projectName = string.Empty;
-                        String inProjStr = projectCode.ToString() + "-" + projectNo.ToString();
+                        String inProjStr = projectCode + "-" + projectNo;
 
                         Boolean ProjIsExists = Norrivio.Allegro.CM.MS.Proj.IsExists(
                             this.CommonData,

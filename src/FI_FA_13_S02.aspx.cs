@@ -558,7 +558,7 @@ namespace Norrivio.Allegro.FI
 
                     //ラベル項目種別
                     string outputValue = string.Empty;
-                    outputValue = ((CustomDropDownList)e.Item.FindControl("EditOutputColumnNameList")).SelectedValue.ToString().Trim();
+                    outputValue = ((CustomDropDownList)e.Item.FindControl("EditOutputColumnNameList")).SelectedValue.Trim();
                     // The list value is laid out as type(1 character) + asset class(1 character) +
                     // class type code. For example "2A05" splits into type "2", class "A", code
                     // "05". A selected value shorter than 1 character, or shorter than 2 when the
@@ -959,7 +959,7 @@ namespace Norrivio.Allegro.FI
 
             //ラベル項目種別
             string outputValue = string.Empty;
-            outputValue = this.OutputColumnNameList.SelectedValue.ToString().Trim();
+            outputValue = this.OutputColumnNameList.SelectedValue.Trim();
             dtilRowData.LabelColumnType = outputValue.Substring(0, 1);
 
             if (dtilRowData.LabelColumnType == "1")
@@ -1663,7 +1663,7 @@ namespace Norrivio.Allegro.FI
             {
                 // The first maxCount columns, in table order, form the sort key, so rows come out
                 // ordered by the output columns themselves.
-                sortColumn = sortColumn + detailTable.Columns[i].ColumnName.ToString() + ",";
+                sortColumn = sortColumn + detailTable.Columns[i].ColumnName + ",";
             }
             sortColumn = sortColumn.Substring(0, sortColumn.Length - 1);
 
