@@ -13,7 +13,7 @@ namespace Norrivio.Allegro.FI.rpt {
             this.PageHeader = section(new DataDynamics.ActiveReports.PageHeader(), "PageHeader");
             this.TitleText = label(this.PageHeader, "TitleText", "固定資産一覧表");
             this.PageCount = textBox(this.PageHeader, "PageCount", null);
-            this.PageContAll = textBox(this.PageHeader, "PageContAll", null);
+            this.PageCountAll = textBox(this.PageHeader, "PageCountAll", null);
             this.Label1 = label(this.PageHeader, "Label1", "出力日時");
             this.DateText = textBox(this.PageHeader, "DateText", null);
             this.ReportIDText = label(this.PageHeader, "ReportIDText", string.Empty);
@@ -132,7 +132,7 @@ namespace Norrivio.Allegro.FI.rpt {
             this.Detail = section(new DataDynamics.ActiveReports.Detail(), "Detail");
             this.AssetListNoText = textBox(this.Detail, "AssetListNoText", "ASSET_LIST_NO");
             this.AssetListDtilLineNoText = textBox(this.Detail, "AssetListDtilLineNoText", "ASSET_LIST_DTIL_LINE_NO");
-            this.TextBox3 = textBox(this.Detail, "TextBox3", "ASSET_LIST_NAME");
+            this.AssetListNameText = textBox(this.Detail, "AssetListNameText", "ASSET_LIST_NAME");
             this.AssetClassText = textBox(this.Detail, "AssetClassText", "ASSET_CLASS");
             this.AssetClassText.Visible = false;
             this.AssetClassNameText = textBox(this.Detail, "AssetClassNameText", null);
@@ -149,7 +149,7 @@ namespace Norrivio.Allegro.FI.rpt {
             this.SuplNameText = textBox(this.Detail, "SuplNameText", "SUPL_NAME");
             this.MakerNameText = textBox(this.Detail, "MakerNameText", "MAKER_NAME");
             this.LendingClientNameText = textBox(this.Detail, "LendingClientNameText", "LENDING_CLIENT_NAME");
-            this.AcquisitionDateName = textBox(this.Detail, "AcquisitionDateName", "ACQUISITION_DATE");
+            this.AcquisitionDateText = textBox(this.Detail, "AcquisitionDateText", "ACQUISITION_DATE");
             this.DepreciationStartDateText = textBox(this.Detail, "DepreciationStartDateText", "DEPRECIATION_START_DATE");
             this.ClassName1Text = textBox(this.Detail, "ClassName1Text", null);
             this.ClassName2Text = textBox(this.Detail, "ClassName2Text", null);

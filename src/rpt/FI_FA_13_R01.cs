@@ -86,7 +86,7 @@ namespace Norrivio.Allegro.FI.rpt {
         private DataDynamics.ActiveReports.PageHeader PageHeader;
         private DataDynamics.ActiveReports.Label TitleText;
         private DataDynamics.ActiveReports.TextBox PageCount;
-        private DataDynamics.ActiveReports.TextBox PageContAll;
+        private DataDynamics.ActiveReports.TextBox PageCountAll;
         private DataDynamics.ActiveReports.TextBox DateText;
         private DataDynamics.ActiveReports.Label Label1;
         private DataDynamics.ActiveReports.Label ReportIDText;
@@ -215,13 +215,13 @@ namespace Norrivio.Allegro.FI.rpt {
         private DataDynamics.ActiveReports.TextBox MakerNameText;
         private DataDynamics.ActiveReports.TextBox LendingClientNameText;
         private DataDynamics.ActiveReports.TextBox DepreciationStartDateText;
-        private DataDynamics.ActiveReports.TextBox AcquisitionDateName;
+        private DataDynamics.ActiveReports.TextBox AcquisitionDateText;
         private DataDynamics.ActiveReports.TextBox ClassName1Text;
         private DataDynamics.ActiveReports.TextBox ClassName2Text;
         private DataDynamics.ActiveReports.TextBox ClassName3Text;
         private DataDynamics.ActiveReports.TextBox AssetListNoText;
         private DataDynamics.ActiveReports.TextBox AssetListDtilLineNoText;
-        private DataDynamics.ActiveReports.TextBox TextBox3;
+        private DataDynamics.ActiveReports.TextBox AssetListNameText;
         private DataDynamics.ActiveReports.TextBox AssetClassText;
         private DataDynamics.ActiveReports.GroupFooter GroupFooter3;
         private DataDynamics.ActiveReports.GroupFooter GroupFooter1;
