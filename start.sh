@@ -11,8 +11,13 @@ fastcgi_port=$((port + 1000))
 mkdir -p "$run" src/App_Data
 
 # PostgreSQL
-pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
-until pg_isready -q -h 127.0.0.1; do sleep 1; done
+# A server that is still shutting down counts as running: keep checking until one is ready.
+for _ in $(seq 60); do
+    pg_isready -q -h 127.0.0.1 && break
+    pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start || true
+    sleep 1
+done
+pg_isready -h 127.0.0.1
 as_postgres() { su postgres -c "psql -q -tA -c \"$1\""; }
 [ "$(as_postgres "SELECT 1 FROM pg_roles WHERE rolname = 'allegro'")" = 1 ] \
     || as_postgres "CREATE ROLE allegro LOGIN PASSWORD 'allegro'"
@@ -52,7 +57,7 @@ http {
 CONF
 nginx -c "$run/nginx.conf"
 for _ in $(seq 120); do
-    curl -s -o /dev/null "http://127.0.0.1:$port/Common.js" && break
+    curl -s -m 10 -o /dev/null "http://127.0.0.1:$port/Common.js" && break
     sleep 1
 done
 echo "http://127.0.0.1:$port/FI_FA_13_S01.aspx"
